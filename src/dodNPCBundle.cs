@@ -50,8 +50,8 @@ namespace DoDNPC
         /// </summary>
         public const string PluginVersion = "1.0.1";
         /// <summary>
-        /// Harmony id. Unpatching with this id removes only this plugin's patches. PatchAll is
-        /// never called in this file.
+        /// Harmony id. Unpatching with this id removes only this plugin's patches. Awake calls
+        /// PatchAll on it.
         /// </summary>
         private readonly Harmony HarmonyInstance = new Harmony("cynerel.DoDNPC");
 
@@ -956,6 +956,7 @@ namespace DoDNPC
             // Log is shared with the static patches and the spawner callback, so they use this
             // plugin's log source.
             Log = Logger;
+            HarmonyInstance.PatchAll();
 
             // Every registration is gated on ModEnable. With it off, the Harmony postfix still
             // sees a null dungeonAssets and only warns.
