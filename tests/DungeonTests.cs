@@ -23,10 +23,7 @@ namespace DoDNPC.Tests
         [Fact]
         public void With_the_mod_disabled_no_room_is_added()
         {
-            string folder = TestGame.NewConfigFolder();
-            TestGame.Start(folder);
-            TestGame.EditSetting(folder, "0 Do or Die NPCs", false);
-            TestGame.Start(folder);
+            TestGame.StartWith("0 Do or Die NPCs", false);
             Game.SetupDungeons(("Crypt_Hall", true));
 
             Assert.Equal(new[] { "Crypt_Hall" }, DungeonDB.GetRooms().Select(r => r.m_room.name));

@@ -49,10 +49,7 @@ namespace DoDNPC.Tests
         [Fact]
         public void An_effect_missing_or_of_another_type_is_logged_and_the_loop_goes_on()
         {
-            string folder = TestGame.NewConfigFolder();
-            TestGame.Start(folder);
-            TestGame.EditSetting(folder, "0 Do or Die NPCs", false);
-            dodNPCBundle plugin = TestGame.Start(folder);
+            dodNPCBundle plugin = TestGame.StartWith("0 Do or Die NPCs", false);
             plugin.npcAssets = AssetBundle.LoadFromStream(new MemoryStream(Encoding.UTF8.GetBytes(
                 "SE_Shield SE_SkuggaShield_BF_DoD\nSE_HoT_HS SE_SkuggaShield_DN_DoD\nSE_Shield SE_SkuggaShield_Swamp_DoD")));
 

@@ -45,6 +45,15 @@ namespace DoDNPC.Tests
             return (dodNPCBundle)Game.Start(configFolder ?? NewConfigFolder()).Single();
         }
 
+        /// <summary>Starts once to write the settings file, sets Enable in that section and starts again.</summary>
+        public static dodNPCBundle StartWith(string section, bool enable)
+        {
+            string configFolder = NewConfigFolder();
+            Start(configFolder);
+            EditSetting(configFolder, section, enable);
+            return Start(configFolder);
+        }
+
         /// <summary>Sets Enable in that section of the written settings file, as a user edits it.</summary>
         public static void EditSetting(string configFolder, string section, bool enable)
         {

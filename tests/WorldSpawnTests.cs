@@ -42,10 +42,7 @@ namespace DoDNPC.Tests
         [Fact]
         public void With_spawning_disabled_no_entry_is_configured()
         {
-            string folder = TestGame.NewConfigFolder();
-            TestGame.Start(folder);
-            TestGame.EditSetting(folder, "1 Spawning", false);
-            TestGame.Start(folder);
+            TestGame.StartWith("1 Spawning", false);
 
             Assert.Empty(Game.WorldSpawners.WorldSpawners);
             Assert.Equal(38, CreatureManager.Instance.Creatures.Count);

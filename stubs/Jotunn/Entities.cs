@@ -43,9 +43,10 @@ namespace Jotunn.Entities
         public StatusEffect StatusEffect { get; }
     }
 
-    public class CustomPrefab : CustomEntity
+    /// <summary>An entity made of a prefab, named after it.</summary>
+    public abstract class CustomPrefabEntity : CustomEntity
     {
-        public CustomPrefab(GameObject prefab, bool fixReference) : base(prefab.name, fixReference)
+        protected CustomPrefabEntity(GameObject prefab, bool fixReference) : base(prefab.name, fixReference)
         {
             Prefab = prefab;
         }
@@ -53,36 +54,35 @@ namespace Jotunn.Entities
         public GameObject Prefab { get; }
     }
 
-    public class CustomItem : CustomEntity
+    public class CustomPrefab : CustomPrefabEntity
     {
-        public CustomItem(GameObject itemPrefab, bool fixReference) : base(itemPrefab.name, fixReference)
+        public CustomPrefab(GameObject prefab, bool fixReference) : base(prefab, fixReference)
         {
-            ItemPrefab = itemPrefab;
         }
-
-        public GameObject ItemPrefab { get; }
     }
 
-    public class CustomCreature : CustomEntity
+    public class CustomItem : CustomPrefabEntity
     {
-        public CustomCreature(GameObject creaturePrefab, bool fixReference) : base(creaturePrefab.name, fixReference)
+        public CustomItem(GameObject itemPrefab, bool fixReference) : base(itemPrefab, fixReference)
         {
-            Prefab = creaturePrefab;
         }
-
-        public GameObject Prefab { get; }
     }
 
-    public class CustomLocation : CustomEntity
+    public class CustomCreature : CustomPrefabEntity
+    {
+        public CustomCreature(GameObject creaturePrefab, bool fixReference) : base(creaturePrefab, fixReference)
+        {
+        }
+    }
+
+    public class CustomLocation : CustomPrefabEntity
     {
         public CustomLocation(GameObject exteriorPrefab, bool fixReference, LocationConfig locationConfig)
-            : base(exteriorPrefab.name, fixReference)
+            : base(exteriorPrefab, fixReference)
         {
-            Prefab = exteriorPrefab;
             LocationConfig = locationConfig;
         }
 
-        public GameObject Prefab { get; }
         public LocationConfig LocationConfig { get; }
     }
 
