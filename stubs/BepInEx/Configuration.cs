@@ -75,7 +75,7 @@ namespace BepInEx.Configuration
             }
         }
 
-        public void Save()
+        private void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(configFilePath)));
             using (StreamWriter writer = new StreamWriter(configFilePath))

@@ -6,7 +6,6 @@ public class Heightmap : MonoBehaviour
 {
     public enum Biome
     {
-        None = 0,
         Meadows = 1,
         BlackForest = 2,
         Swamp = 4,
