@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (plain): the base of every engine object. Each object made is kept
 // as loaded until Destroy, so that Resources.FindObjectsOfTypeAll can find it.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -37,15 +38,7 @@ namespace UnityEngine
     {
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
         {
-            List<T> found = new List<T>();
-            foreach (Object obj in Object.loaded)
-            {
-                if (obj is T match)
-                {
-                    found.Add(match);
-                }
-            }
-            return found.ToArray();
+            return Object.loaded.OfType<T>().ToArray();
         }
     }
 }
