@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (plain): a GameObject, its components and its place in a hierarchy.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -32,23 +33,12 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            foreach (Component component in components)
-            {
-                if (component is T match)
-                {
-                    return match;
-                }
-            }
-            return null;
-        }
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
         /// <summary>This object first, then its children, depth first.</summary>
         public T GetComponentInChildren<T>() where T : Component
         {
-            T[] found = GetComponentsInChildren<T>();
-            return found.Length > 0 ? found[0] : null;
+            return GetComponentsInChildren<T>().FirstOrDefault();
         }
 
         public T[] GetComponentsInChildren<T>() where T : Component
@@ -60,13 +50,7 @@ namespace UnityEngine
 
         private void Collect<T>(List<T> found) where T : Component
         {
-            foreach (Component component in components)
-            {
-                if (component is T match)
-                {
-                    found.Add(match);
-                }
-            }
+            found.AddRange(components.OfType<T>());
             for (int i = 0; i < transform.childCount; i++)
             {
                 transform.GetChild(i).gameObject.Collect(found);
