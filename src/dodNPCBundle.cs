@@ -512,8 +512,8 @@ namespace DoDNPC
         // Do-or-Die dungeon temple Tester. Yep, it was needed.
         private static readonly HashSet<string> dungeonTempleList = new HashSet<string>
         {
-            "",
-            ""
+            "TempleRoom_Entrance_DoD",
+            "TempleRoom_Hall_DoD"
         };
 
         // Add dungeon names and their patch list

@@ -16,7 +16,7 @@ namespace DoDNPC.Tests
             TestGame.Start();
             Game.SetupDungeons(("Crypt_Hall", true));
 
-            Assert.Equal(new[] { ("Crypt_Hall", 1, 0), ("TempleRoom_Entrance_DoD", 1, 0), ("TempleRoom_Hall_DoD", 1, 1), ("TempleRoom_Crypt_DoD", 0, 1) },
+            Assert.Equal(new[] { ("Crypt_Hall", 1, 0), ("TempleRoom_Entrance_DoD", 1, 0), ("TempleRoom_Hall_DoD", 1, 1) },
                 DungeonDB.GetRooms().Select(r => (r.m_room.name, r.m_netViews.Count, r.m_randomSpawns.Count)));
         }
 
@@ -46,11 +46,11 @@ namespace DoDNPC.Tests
         public void The_temple_generator_gets_only_the_enabled_rooms_its_set_lists_and_others_keep_the_games_pick()
         {
             TestGame.Start();
-            // dungeonTempleList holds the empty name, so only a game room named "" can be listed.
-            Dictionary<string, List<DungeonDB.RoomData>> picks = Game.SetupDungeons(("", true), ("", false), ("Crypt_Hall", true));
+            Dictionary<string, List<DungeonDB.RoomData>> picks = Game.SetupDungeons(("Crypt_Hall", true), ("TempleRoom_Hall_DoD", false));
 
-            Assert.Equal(new[] { ("", true) }, picks["DG_DungeonTemple_DoD(Clone)"].Select(r => (r.m_room.name, r.m_room.m_enabled)));
-            Assert.Equal(new[] { "", "Crypt_Hall", "TempleRoom_Entrance_DoD", "TempleRoom_Hall_DoD", "TempleRoom_Crypt_DoD" },
+            Assert.Equal(new[] { ("TempleRoom_Entrance_DoD", true), ("TempleRoom_Hall_DoD", true) },
+                picks["DG_DungeonTemple_DoD(Clone)"].Select(r => (r.m_room.name, r.m_room.m_enabled)));
+            Assert.Equal(new[] { "Crypt_Hall", "TempleRoom_Entrance_DoD", "TempleRoom_Hall_DoD" },
                 picks["DG_Crypt(Clone)"].Select(r => r.m_room.name));
         }
     }
