@@ -53,7 +53,7 @@ namespace DoDNPC
         /// Harmony id. Unpatching with this id removes only this plugin's patches. Awake calls
         /// PatchAll on it.
         /// </summary>
-        private readonly Harmony HarmonyInstance = new Harmony("cynerel.DoDNPC");
+        private readonly Harmony HarmonyInstance = new Harmony(PluginGUID);
 
         // Reference to asset bundle
         public AssetBundle npcAssets;
