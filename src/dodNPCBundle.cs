@@ -2161,9 +2161,9 @@ namespace DoDNPC
                 {
                     // If an FX failed to register, this is null and the next line throws, which
                     // skips the remaining FX.
-                    var ModdedFishes = PrefabManager.Cache.GetPrefab<GameObject>(fx);
+                    var ModdedFX = PrefabManager.Cache.GetPrefab<GameObject>(fx);
                     // Only the first AudioSource found in each FX is changed.
-                    var FXSound = ModdedFishes.GetComponentInChildren<AudioSource>();
+                    var FXSound = ModdedFX.GetComponentInChildren<AudioSource>();
                     // FX without sound are skipped quietly.
                     if (FXSound != null)
                     {
